@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class FireButton : MonoBehaviour
+{
+	[NonSerialized]
+	public static bool aimSelected;
+}

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class GameControllerNew : MonoBehaviour
+{
+	[NonSerialized]
+	public static bool isGameOver;
+}
