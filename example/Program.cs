@@ -38,24 +38,24 @@ public static class Program
 		new GameObject("PlayerSpawn").transform.position = new Vector3(3f, 0f, 5f);
 		PlayerRelativeControl player = BuildScene();
 		player.Start();
-		Console.WriteLine($"Start: position {player.transform.position}, bgMusic on {player.bgMusic.activeSelf}");
+		Console.WriteLine($"Start: at {player.transform.position}, bgMusic {player.bgMusic.activeSelf}");
 		foreach (bool aim in new[] { false, true })
 		{
 			FireButton.aimSelected = aim;
 			foreach (Action run in new Action[] { player.RunForward, player.RunBackward, player.RunLeft, player.RunRight })
 			{
 				run();
-				Console.WriteLine($"{run.Method.Name}, aim {aim}: playing {Playing(player)}, arrow shown {player.ArrowDisplay.activeSelf}");
+				Console.WriteLine($"{run.Method.Name}, aim {aim}: {Playing(player)}, arrow {player.ArrowDisplay.activeSelf}");
 			}
 		}
 		player.reCreatePlayer();
-		Console.WriteLine($"reCreatePlayer: playing {Playing(player)}");
+		Console.WriteLine($"reCreatePlayer: {Playing(player)}");
 		player.Health(25);
-		Console.WriteLine($"Health(25): KillingHealth {player.KillingHealth}");
+		Console.WriteLine($"Health(25): {player.KillingHealth} left");
 		player.MissionFailed();
-		Console.WriteLine($"MissionFailed: isMissionFailed {PlayerRelativeControl.isMissionFailed}, isGameOver {GameControllerNew.isGameOver}");
+		Console.WriteLine($"MissionFailed: {PlayerRelativeControl.isMissionFailed}, game over {GameControllerNew.isGameOver}");
 		player.OnEndGame();
-		Console.WriteLine($"OnEndGame: move pad on {player.moveJoystick.gameObject.activeSelf}, rotate pad on {player.rotateJoystick.gameObject.activeSelf}, script on {player.enabled}");
+		Console.WriteLine($"OnEndGame: pads {player.moveJoystick.gameObject.activeSelf} {player.rotateJoystick.gameObject.activeSelf}, script {player.enabled}");
 	}
 
 	private static string Playing(PlayerRelativeControl player)
