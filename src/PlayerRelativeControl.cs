@@ -75,10 +75,10 @@ public class PlayerRelativeControl : MonoBehaviour
 		thisTransform = (Transform)GetComponent(typeof(Transform));
 		character = (CharacterController)GetComponent(typeof(CharacterController));
 		// Without a PlayerSpawn object the soldier keeps its position from the scene.
-		GameObject gameObject = GameObject.Find("PlayerSpawn");
-		if ((bool)gameObject)
+		GameObject playerSpawn = GameObject.Find("PlayerSpawn");
+		if (playerSpawn)
 		{
-			thisTransform.position = gameObject.transform.position;
+			thisTransform.position = playerSpawn.transform.position;
 		}
 		// Higher layers take precedence, so shooting (20) and crouch idle (22) override the run
 		// and idle clips on layers 10–16.
