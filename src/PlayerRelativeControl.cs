@@ -174,11 +174,11 @@ public class PlayerRelativeControl : MonoBehaviour
 		ThirdPerson.animation.CrossFade(crouchIdlePlayerAnim.name, 0.5f, PlayMode.StopAll);
 	}
 
-	public virtual void Health(int healt)
+	public virtual void Health(int damage)
 	{
 		// Damage is subtracted with no clamp, so health can drop below zero, and a negative value
 		// raises it.
-		KillingHealth -= healt;
+		KillingHealth -= damage;
 	}
 
 	public virtual void MissionFailed()
