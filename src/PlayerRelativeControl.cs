@@ -72,8 +72,8 @@ public class PlayerRelativeControl : MonoBehaviour
 		startFireSound = true;
 		// ClampForever holds the final death frame instead of looping or resetting the pose.
 		deathAnim.wrapMode = WrapMode.ClampForever;
-		thisTransform = (Transform)GetComponent(typeof(Transform));
-		character = (CharacterController)GetComponent(typeof(CharacterController));
+		thisTransform = GetComponent<Transform>();
+		character = GetComponent<CharacterController>();
 		// Without a PlayerSpawn object the soldier keeps its position from the scene.
 		GameObject playerSpawn = GameObject.Find("PlayerSpawn");
 		if (playerSpawn)

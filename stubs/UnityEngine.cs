@@ -46,7 +46,7 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
 
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
+		public T GetComponent<T>() where T : Component => (T)gameObject.GetComponent(typeof(T));
 	}
 
 	public class Behaviour : Component
